@@ -163,7 +163,7 @@ namespace ZZBox
                 if (dr != null)
                 {
                     MonitorWebSiteInfo info = new MonitorWebSiteInfo();
-                    info.WebSiteID = TypeParse.StrToInt(dr["WebSiteID"], 0);
+                    info.WebSiteID = Utils.StrToInt(dr["WebSiteID"], 0);
                     info.Url = dr["Url"].ToString();
                     info.Type = dr["Type"].ToString();
                     info.IsVisit = Utils.StrToInt(dr["IsVisit"], 0);
@@ -239,7 +239,7 @@ namespace ZZBox
                 if (dr != null)
                 {
                     MonitorWebSiteInfo info = new MonitorWebSiteInfo();
-                    info.WebSiteID = TypeParse.StrToInt(dr["WebSiteID"], 0);
+                    info.WebSiteID = Utils.StrToInt(dr["WebSiteID"], 0);
                     info.Url = dr["Url"].ToString();
                     info.Type = dr["Type"].ToString();
                     info.IsVisit = Utils.StrToInt(dr["IsVisit"], 0);

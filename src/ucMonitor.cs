@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Net;
 using System.Threading;
-using ZZBox.Controls;
 using System.Reflection;
 using System.IO;
 using System.Drawing.Imaging;

@@ -1,0 +1,71 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using ZZBox;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ZZBox.Tests
+{
+    /// <summary>
+    /// What the tests share: a clean database, a private field or method of a form, and an answer
+    /// to the next modal dialog.
+    /// </summary>
+    static class Helpers
+    {
+        public static void ClearDatabase()
+        {
+            foreach (string table in new[] { "ZZ_Monitor_WebSite", "ZZ_Monitor_Log", "ZZ_History" })
+            {
+                Assert.True(DbHelper.GetInstance().ExecuteSql("DELETE FROM [" + table + "]"));
+            }
+            Assert.True(AccessManager.UpdateSystem(new MonitorSystemInfo()));
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        public static object Call(object owner, string name, params object[] args)
+        {
+            Type type = owner.GetType();
+            while (type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
+            {
+                type = type.BaseType;
+            }
+            return type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        /// <summary>
+        /// Waits on this thread's message loop for a new modal form whose type name holds typeName,
+        /// hands it to answer, and returns what it was titled.
+        /// </summary>
+        public static Func<string> Answer(string typeName, Action<Form> answer)
+        {
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            string title = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f.GetType().FullName.Contains(typeName) && f.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    title = dialog.Text + "|" + string.Join("|", dialog.Controls.Cast<Control>().Select(c => c.Text));
+                    answer(dialog);
+                }
+            };
+            timer.Start();
+            return () => { timer.Stop(); return title; };
+        }
+
+        /// <summary>Answers the next message box with result and returns its texts.</summary>
+        public static Func<string> AnswerMessage(DialogResult result)
+        {
+            return Answer("MessageBox", f => f.DialogResult = result);
+        }
+    }
+}
