@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using Xunit;
 using ZZBox;
 
@@ -22,6 +24,24 @@ namespace ZZBox.Tests
                 Assert.True(DbHelper.GetInstance().ExecuteSql("DELETE FROM [" + table + "]"));
             }
             Assert.True(AccessManager.UpdateSystem(new MonitorSystemInfo()));
+        }
+
+        /// <summary>The copy of stubs/web/sites that the web stand-in of this run serves.</summary>
+        public static string Sites
+        {
+            get { return Environment.GetEnvironmentVariable("STUBS_WEB_SITES"); }
+        }
+
+        /// <summary>Pumps this thread's messages until done() holds, for at most seconds.</summary>
+        public static void WaitFor(Func<bool> done, int seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(done());
         }
 
         public static T Field<T>(object owner, string name)
@@ -54,7 +74,9 @@ namespace ZZBox.Tests
                 if (dialog != null)
                 {
                     timer.Stop();
-                    title = dialog.Text + "|" + string.Join("|", dialog.Controls.Cast<Control>().Select(c => c.Text));
+                    // a message box draws its text, which it keeps in a string field
+                    title = dialog.Text + "|" + string.Join("|", dialog.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(dialog)));
                     answer(dialog);
                 }
             };
