@@ -28,6 +28,7 @@ namespace ZZBox
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -57,10 +58,16 @@ namespace ZZBox
             this.btnDelete = new System.Windows.Forms.DataGridViewButtonColumn();
             this.label2 = new System.Windows.Forms.Label();
             this.linkClear = new System.Windows.Forms.LinkLabel();
+            this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.menuAllStart = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuAllStop = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuImport = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuOfficialSite = new System.Windows.Forms.ToolStripMenuItem();
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.gvWebSite)).BeginInit();
+            this.contextMenuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
             // splitContainer1
@@ -190,6 +197,7 @@ namespace ZZBox
             this.btnStatus,
             this.btnUpdate,
             this.btnDelete});
+            this.gvWebSite.ContextMenuStrip = this.contextMenuStrip1;
             this.gvWebSite.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gvWebSite.Location = new System.Drawing.Point(0, 0);
             this.gvWebSite.Name = "gvWebSite";
@@ -318,6 +326,44 @@ namespace ZZBox
             this.linkClear.Text = "清空网站";
             this.linkClear.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkClear_LinkClicked);
             // 
+            // contextMenuStrip1
+            // 
+            this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuAllStart,
+            this.menuAllStop,
+            this.menuImport,
+            this.menuOfficialSite});
+            this.contextMenuStrip1.Name = "contextMenuStrip1";
+            this.contextMenuStrip1.Size = new System.Drawing.Size(125, 92);
+            // 
+            // menuAllStart
+            // 
+            this.menuAllStart.Name = "menuAllStart";
+            this.menuAllStart.Size = new System.Drawing.Size(124, 22);
+            this.menuAllStart.Text = "全部开始";
+            this.menuAllStart.Click += new System.EventHandler(this.menuAllStart_Click);
+            // 
+            // menuAllStop
+            // 
+            this.menuAllStop.Name = "menuAllStop";
+            this.menuAllStop.Size = new System.Drawing.Size(124, 22);
+            this.menuAllStop.Text = "全部暂停";
+            this.menuAllStop.Click += new System.EventHandler(this.menuAllStop_Click);
+            // 
+            // menuImport
+            // 
+            this.menuImport.Name = "menuImport";
+            this.menuImport.Size = new System.Drawing.Size(124, 22);
+            this.menuImport.Text = "导入网站";
+            this.menuImport.Click += new System.EventHandler(this.menuImport_Click);
+            // 
+            // menuOfficialSite
+            // 
+            this.menuOfficialSite.Name = "menuOfficialSite";
+            this.menuOfficialSite.Size = new System.Drawing.Size(124, 22);
+            this.menuOfficialSite.Text = "官方网站";
+            this.menuOfficialSite.Click += new System.EventHandler(this.menuOfficialSite_Click);
+            // 
             // ucMonitor
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
@@ -330,6 +376,7 @@ namespace ZZBox
             this.splitContainer1.Panel2.ResumeLayout(false);
             this.splitContainer1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.gvWebSite)).EndInit();
+            this.contextMenuStrip1.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
@@ -359,5 +406,10 @@ namespace ZZBox
         private System.Windows.Forms.DataGridViewButtonColumn btnDelete;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.LinkLabel linkClear;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem menuAllStart;
+        private System.Windows.Forms.ToolStripMenuItem menuAllStop;
+        private System.Windows.Forms.ToolStripMenuItem menuImport;
+        private System.Windows.Forms.ToolStripMenuItem menuOfficialSite;
     }
 }
