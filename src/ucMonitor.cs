@@ -23,9 +23,8 @@ namespace ZZBox
 
         public ucMonitor()
         {
-            // Turned off so that MonitorWebsite, which runs on a worker thread, can rebuild
-            // gvWebSite through BindWebSite; with the check left on, those grid calls would throw
-            // InvalidOperationException.
+            // Turned off as in ucLink. MonitorWebsite runs on a worker thread and rebuilds
+            // gvWebSite through Invoke, on the UI thread.
             Control.CheckForIllegalCrossThreadCalls = false;
 
             InitializeComponent();
@@ -233,9 +232,8 @@ namespace ZZBox
                     }
                 }
             }
-            // Runs even when dt is null, so the grid is rebuilt on the worker thread after every
-            // tick.
-            BindWebSite();
+            // Runs even when dt is null, so the grid is rebuilt after every tick, on the UI thread.
+            this.Invoke(new MethodInvoker(BindWebSite));
         }
 
         private void SendMail(string email, string subject, string body)
@@ -318,6 +316,10 @@ namespace ZZBox
                     string interFace = systemConfig.Interface.Replace("{url}", url).Replace("{type}", "1");
                     UseInterface(interFace);
                 }
+                if (systemConfig.IsMessageShow)
+                {
+                    MessageShow("您的网站" + url + "无法访问。\r\n错误信息：" + message);
+                }
             }
             #endregion
             #region 重新监控
@@ -341,6 +343,10 @@ namespace ZZBox
                 {
                     string interFace = systemConfig.Interface.Replace("{url}", url).Replace("{type}", "0");
                     UseInterface(interFace);
+                }
+                if (systemConfig.IsMessageShow)
+                {
+                    MessageShow("您的网站" + url + "恢复正常访问。");
                 }
             }
             #endregion

@@ -1,6 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
@@ -30,6 +33,52 @@ namespace ZZBox.Tests
         public static string Sites
         {
             get { return Environment.GetEnvironmentVariable("STUBS_WEB_SITES"); }
+        }
+
+        /// <summary>The requests that the web stand-in has been asked so far, one a line.</summary>
+        public static string[] WebLog()
+        {
+            return File.ReadAllLines(Environment.GetEnvironmentVariable("STUBS_WEB_LOG"));
+        }
+
+        public class Mail
+        {
+            public string From, To, Subject, Body;
+        }
+
+        /// <summary>The messages that the mail stand-in has stored so far, oldest first.</summary>
+        public static Mail[] Mails()
+        {
+            string folder = Path.Combine(Environment.GetEnvironmentVariable("STUBS_MAIL"), "new");
+            return Directory.GetFiles(folder).OrderBy(f => File.GetLastWriteTimeUtc(f)).ThenBy(f => f).Select(f =>
+            {
+                string text = File.ReadAllText(f).Replace("\r\n", "\n");
+                int split = text.IndexOf("\n\n");
+                string headers = Regex.Replace(text.Substring(0, split), @"\n[ \t]+", " ");
+                Func<string, string> header = name => DecodeWords(Regex.Match(headers, "^" + name + ": (.*)$", RegexOptions.Multiline).Groups[1].Value);
+                string body = text.Substring(split + 2);
+                if (headers.Contains("Content-Transfer-Encoding: base64"))
+                {
+                    body = Encoding.UTF8.GetString(Convert.FromBase64String(Regex.Replace(body, @"\s", "")));
+                }
+                return new Mail { From = header("From"), To = header("To"), Subject = header("Subject"), Body = body };
+            }).ToArray();
+        }
+
+        /// <summary>Decodes a header's =?utf-8?Q?...?= and =?utf-8?B?...?= words.</summary>
+        private static string DecodeWords(string value)
+        {
+            return Regex.Replace(value, @"=\?utf-8\?([QB])\?(.*?)\?=\s*", m =>
+            {
+                if (m.Groups[1].Value.ToUpper() == "B")
+                {
+                    return Encoding.UTF8.GetString(Convert.FromBase64String(m.Groups[2].Value));
+                }
+                string q = m.Groups[2].Value.Replace('_', ' ');
+                byte[] bytes = Regex.Matches(q, "=[0-9A-F]{2}|.").Cast<Match>()
+                    .Select(b => b.Value.Length == 3 ? Convert.ToByte(b.Value.Substring(1), 16) : (byte)b.Value[0]).ToArray();
+                return Encoding.UTF8.GetString(bytes);
+            }, RegexOptions.IgnoreCase);
         }
 
         /// <summary>Pumps this thread's messages until done() holds, for at most seconds.</summary>

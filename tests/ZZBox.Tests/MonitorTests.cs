@@ -10,41 +10,36 @@ using ZZBox;
 namespace ZZBox.Tests
 {
     /// <summary>The 网站监控 tab, driven through ucMonitor's own controls.</summary>
-    public class MonitorTests : IDisposable
+    public partial class MonitorTests : IDisposable
     {
-        private readonly Form host = new Form();
+        private Form host;
         private ucMonitor monitor;
         private DataGridView grid;
 
         public MonitorTests()
         {
             Helpers.ClearDatabase();
-            Open();
         }
 
-        /// <summary>Opens the tab anew, as at a start of the program, on what is stored now.</summary>
+        /// <summary>Opens the tab anew, as at a start of the program, on what is stored now, in a
+        /// window of the test's own thread.</summary>
         private void Open()
         {
-            Close();
+            Dispose();
+            host = new Form();
             monitor = new ucMonitor();
             grid = Helpers.Field<DataGridView>(monitor, "gvWebSite");
             host.Controls.Add(monitor);
             host.Show();
         }
 
-        private void Close()
+        public void Dispose()
         {
             if (monitor != null)
             {
                 Helpers.Field<Timer>(monitor, "timerCheck").Stop();
-                host.Controls.Remove(monitor);
+                host.Dispose();
             }
-        }
-
-        public void Dispose()
-        {
-            Close();
-            host.Dispose();
         }
 
         public static int AddSite(string url, string type, int status, int visits, int successes)
@@ -83,6 +78,7 @@ namespace ZZBox.Tests
         [Fact]
         public void AddStoresAValidSitePausedAndRefusesAnInvalidOne()
         {
+            Open();
             Helpers.Field<TextBox>(monitor, "txtUrl").Text = "www.site-a.example";
             Helpers.Field<ComboBox>(monitor, "cbbType").SelectedItem = "Ping";
             Func<string> shown = Helpers.AnswerMessage(DialogResult.OK);
@@ -251,6 +247,7 @@ namespace ZZBox.Tests
                 left = gvLog.Rows.Count;
                 dialog.Close();
             });
+            Open();
             ClickLink("linkLog");
             Assert.NotNull(answered());
             Assert.Equal(new[] { "所有网站", "www.site-a.example", "www.site-b.example" }, choices);
