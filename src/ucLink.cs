@@ -26,8 +26,8 @@ namespace ZZBox
 
         public ucLink()
         {
-            // Turns off the cross-thread check, because Query and GetInfo set grid cells and the
-            // progress bar directly from worker threads.
+            // Turns off the cross-thread check, because Query enables the grid and GetInfo reads its
+            // row from worker threads; rows, cells and the progress bar are set through Invoke.
             Control.CheckForIllegalCrossThreadCalls = false;
             InitializeComponent();
             // Fills the address box with saved addresses so they can be picked again.
@@ -47,6 +47,12 @@ namespace ZZBox
             {
                 MessageBox.Show("请输入正确的URL地址，网址不要带http://", "错误信息");
                 return;
+            }
+            // A query still starting its workers is ended first, so the list and address are not
+            // reset under it.
+            if (t != null)
+            {
+                t.Abort();
             }
             // Cleared before the history check. url is set again only after the grid and list are
             // reset, right before the worker starts.
@@ -76,7 +82,7 @@ namespace ZZBox
                 this.gvLink.Enabled = true;
                 string scontent = Utils.GetHtml(this.url);
                 Match mc = null;
-                Regex r = new Regex(@"<a[^<>]*?hrefs*=s*['""s]([^""']*)['""][^<>]*?>", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+                Regex r = new Regex(@"<a[^<>]*?href\s*=\s*['""\s]([^""']*)['""][^<>]*?>", RegexOptions.IgnoreCase | RegexOptions.Compiled);
                 mc = r.Match(scontent);
                 while (mc.Success)
                 {
@@ -95,7 +101,11 @@ namespace ZZBox
                 // sites give a maximum of 15.
                 InvokeHandler invokedelagate = new InvokeHandler(delegate
                     {
-                        this.gvLink.Rows.Add(this.urls.Count);
+                        // Rows.Add refuses a count of 0: a page without outside links adds no rows.
+                        if (this.urls.Count > 0)
+                        {
+                            this.gvLink.Rows.Add(this.urls.Count);
+                        }
                         for (int i = 0; i < urls.Count; i++)
                         {
                             this.gvLink.Rows[i].Cells["ID"].Value = (i + 1).ToString();
@@ -119,7 +129,7 @@ namespace ZZBox
             }
             // The thread aborts itself once every GetInfo worker has been started; the workers
             // keep running on their own.
-            this.t.Abort();
+            Thread.CurrentThread.Abort();
         }
 
         /// <summary>
@@ -135,43 +145,61 @@ namespace ZZBox
                 List<string> ls = new List<string>();
                 bool isl = false;
                 int id = Utils.StrToInt(oid, 0);
-                string url = this.gvLink.Rows[id].Cells["Website"].Value.ToString();
+                // The row itself is kept: once 开始 is pressed again it has left the grid, and
+                // writing to it throws, which ends this worker.
+                DataGridViewRow row = this.gvLink.Rows[id];
+                string url = row.Cells["Website"].Value.ToString();
                 #region 获取PR
-                this.gvLink.Rows[id].Cells["Pr"].Value = PageRank.GetPageRank(url);
-                // Each of the five steps adds one, matching the Count * 5 maximum set in Query.
-                this.progressBar1.Value += 1;
+                string pr = PageRank.GetPageRank(url);
+                // Cells and the bar are set on the UI thread, one worker at a time. Each of the five
+                // steps adds one, matching the Count * 5 maximum set in Query.
+                this.Invoke(new InvokeHandler(delegate
+                {
+                    row.Cells["Pr"].Value = pr;
+                    this.progressBar1.Value += 1;
+                }));
                 Thread.Sleep(1000);
                 #endregion
 
                 #region 获取Alexa排名
                 AlexaInfos info = Alexa.GetAlexa(url);
-                if (info != null)
-                    this.gvLink.Rows[id].Cells["AlexaRank"].Value = info.Rank;
-                else
-                    this.gvLink.Rows[id].Cells["AlexaRank"].Value = "暂无排名";
-                this.progressBar1.Value += 1;
+                this.Invoke(new InvokeHandler(delegate
+                {
+                    if (info != null)
+                        row.Cells["AlexaRank"].Value = info.Rank;
+                    else
+                        row.Cells["AlexaRank"].Value = "暂无排名";
+                    this.progressBar1.Value += 1;
+                }));
                 Thread.Sleep(1000);
                 #endregion
 
                 #region 获取百度收录及快照
                 // arr[0] holds the index count and arr[1] the snapshot date.
                 string[] arr = Indexed.GetBaiduAndKz(url);
-                this.gvLink.Rows[id].Cells["Baidu"].Value = arr[0];
-                this.gvLink.Rows[id].Cells["BaiduKz"].Value = arr[1];
-                this.progressBar1.Value += 1;
+                this.Invoke(new InvokeHandler(delegate
+                {
+                    row.Cells["Baidu"].Value = arr[0];
+                    row.Cells["BaiduKz"].Value = arr[1];
+                    this.progressBar1.Value += 1;
+                }));
                 Thread.Sleep(1000);
                 #endregion
 
                 #region 获取谷歌收录
-                this.gvLink.Rows[id].Cells["Google"].Value = Indexed.GetIndexed(url, "site", EnumSearch.Google);
-                this.progressBar1.Value += 1;
+                string google = Indexed.GetIndexed(url, "site", EnumSearch.Google);
+                this.Invoke(new InvokeHandler(delegate
+                {
+                    row.Cells["Google"].Value = google;
+                    this.progressBar1.Value += 1;
+                }));
                 Thread.Sleep(1000);
                 #endregion
 
                 #region 获取链接数及反链
                 string scontent = Utils.GetHtml(url);
                 Match mc = null;
-                Regex r = new Regex(@"<a[^<>]*?hrefs*=s*['""s]([^""']*)['""][^<>]*?>", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+                Regex r = new Regex(@"<a[^<>]*?href\s*=\s*['""\s]([^""']*)['""][^<>]*?>", RegexOptions.IgnoreCase | RegexOptions.Compiled);
                 mc = r.Match(scontent);
                 while (mc.Success)
                 {
@@ -189,12 +217,15 @@ namespace ZZBox
                     }
                     mc = mc.NextMatch();
                 }
-                this.gvLink.Rows[id].Cells["LinkNum"].Value = ls.Count;
-                if (isl)
-                    this.gvLink.Rows[id].Cells["IsLink"].Value = "是";
-                else
-                    this.gvLink.Rows[id].Cells["IsLink"].Value = "否";
-                this.progressBar1.Value += 1;
+                this.Invoke(new InvokeHandler(delegate
+                {
+                    row.Cells["LinkNum"].Value = ls.Count;
+                    if (isl)
+                        row.Cells["IsLink"].Value = "是";
+                    else
+                        row.Cells["IsLink"].Value = "否";
+                    this.progressBar1.Value += 1;
+                }));
                 #endregion
             }
             catch { }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using ZZBox;
@@ -28,6 +29,9 @@ namespace ZZBox.Tests
                 ComboBox cbbUrl = Helpers.Field<ComboBox>(link, "cbbUrl");
                 DataGridView gvLink = Helpers.Field<DataGridView>(link, "gvLink");
                 ProgressBar bar = Helpers.Field<ProgressBar>(link, "progressBar1");
+                // the workers' results reach the grid on the window's own thread
+                int ui = Thread.CurrentThread.ManagedThreadId, elsewhere = 0;
+                gvLink.CellValueChanged += delegate { if (Thread.CurrentThread.ManagedThreadId != ui) elsewhere++; };
                 cbbUrl.Text = "www.site-a.example";
                 Helpers.Field<Button>(link, "btnQuery").PerformClick();
                 Assert.Equal("www.site-a.example", cbbUrl.Items[0]);
@@ -37,9 +41,36 @@ namespace ZZBox.Tests
                 Func<int, string[]> row = i => columns.Select(c => gvLink.Rows[i].Cells[c].Value.ToString()).ToArray();
                 Assert.Equal(new[] { "www.site-b.example", "1", "2", "1", NewestPage("www.site-b.example"), "1", "2", "是" }, row(0));
                 Assert.Equal(new[] { "www.site-c.example", "2", "1", "2", NewestPage("www.site-c.example"), "2", "0", "否" }, row(1));
+                Assert.Equal(0, elsewhere);
+
+                // 开始 again while the first query still starts its workers: the new query alone fills the grid
+                string siteD = Path.Combine(Helpers.Sites, "www.site-d.example");
+                Directory.CreateDirectory(siteD);
+                File.WriteAllText(Path.Combine(siteD, "index.html"), "<a href=\"http://www.site-a.example/\">A</a><a href=\"http://www.site-b.example/\">B</a><a href=\"http://www.site-c.example/\">C</a>");
+                try
+                {
+                    Helpers.Field<Button>(link, "btnQuery").PerformClick();
+                    Helpers.WaitFor(() => gvLink.Rows.Count == 2, 30);
+                    cbbUrl.Text = "www.site-d.example";
+                    Helpers.Field<Button>(link, "btnQuery").PerformClick();
+                    Helpers.WaitFor(() => gvLink.Rows.Count == 3 && bar.Value == 15, 60);
+                    Assert.Equal(new[] { "www.site-a.example", "2", "2", "2", NewestPage("www.site-a.example"), "2", "2", "否" }, row(0));
+                    Assert.Equal(new[] { "www.site-b.example", "2", "2", "1", NewestPage("www.site-b.example"), "1", "2", "否" }, row(1));
+                    Assert.Equal(new[] { "www.site-c.example", "3", "1", "2", NewestPage("www.site-c.example"), "2", "0", "否" }, row(2));
+                }
+                finally
+                {
+                    Directory.Delete(siteD, true);
+                }
+
+                // a site that links to no other site gives an empty grid
+                cbbUrl.Text = "www.site-c.example";
+                Helpers.Field<Button>(link, "btnQuery").PerformClick();
+                Helpers.WaitFor(() => !Helpers.Field<Thread>(link, "t").IsAlive, 30);
+                Assert.Equal(0, gvLink.Rows.Count);
             }
-            // after a restart the domain is still first in the history
-            Assert.Equal("www.site-a.example", Helpers.Field<ComboBox>(new ucLink(), "cbbUrl").Items[0]);
+            // after a restart the domains are still in the history, newest first
+            Assert.Equal(new object[] { "www.site-c.example", "www.site-d.example", "www.site-a.example" }, Helpers.Field<ComboBox>(new ucLink(), "cbbUrl").Items.Cast<object>());
         }
 
         [Fact]
