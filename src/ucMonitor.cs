@@ -18,6 +18,7 @@ namespace ZZBox
         private MonitorSystemInfo systemConfig;
         private System.Windows.Forms.Timer timerCheck = new System.Windows.Forms.Timer();
         private int urlid;
+        private bool isChecking;
         private Image IconStart;
         private Image IconStop;
 
@@ -134,11 +135,16 @@ namespace ZZBox
 
         #region 定时器
         /// <summary>
-        /// Each tick starts a new thread and never waits for the last one, so a slow pass of
-        /// several 20-second timeouts can overlap the next pass and count the same site twice.
+        /// A tick that comes while the last pass still runs is skipped, so a slow pass of several
+        /// 20-second timeouts never overlaps the next one and counts no site twice.
         /// </summary>
         private void timerCheck_Tick(object sender, EventArgs e)
         {
+            if (isChecking)
+            {
+                return;
+            }
+            isChecking = true;
             Thread threadMonitor = new Thread(new ThreadStart(MonitorWebsite));
             threadMonitor.Start();
         }
@@ -167,14 +173,11 @@ namespace ZZBox
                     {
                         if (type == "Web")
                         {
-                            // A bare IP skips the scheme prefix, so for the Web type
-                            // WebRequest.Create gets a string with no scheme.
-                            if (!Utils.IsValidIP(url))
+                            // An address without a scheme, a bare IP too, gets http:// so that
+                            // WebRequest.Create has a full URL.
+                            if (!url.Contains("http://") && !url.Contains("https://"))
                             {
-                                if (!url.Contains("http://") && !url.Contains("https://"))
-                                {
-                                    url = "http://" + url;
-                                }
+                                url = "http://" + url;
                             }
                             WebRequest myRequest = WebRequest.Create(url);
                             // Twenty seconds per site. Sites are checked one after another, so the
@@ -197,11 +200,15 @@ namespace ZZBox
                             System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping();
                             if (!Utils.IsValidIP(url))
                             {
-                                // Ping needs a host name, so the scheme is removed. Any path after
-                                // the host is kept.
-                                url = url.Replace("http://", "").Replace("https://", "");
+                                // Ping needs a host name, so the scheme and any path after the
+                                // host are removed.
+                                url = url.Replace("http://", "").Replace("https://", "").Split('/')[0];
                             }
-                            System.Net.NetworkInformation.PingReply pingReply = ping.Send(url);
+                            System.Net.NetworkInformation.PingReply pingReply;
+                            using (ping)
+                            {
+                                pingReply = ping.Send(url);
+                            }
                             if (pingReply.Status == System.Net.NetworkInformation.IPStatus.Success)//能够ping通
                             {
                                 if (!isvisit) //重新打开网页
@@ -232,6 +239,8 @@ namespace ZZBox
                     }
                 }
             }
+            // From here the next tick may start a new pass.
+            isChecking = false;
             // Runs even when dt is null, so the grid is rebuilt after every tick, on the UI thread.
             this.Invoke(new MethodInvoker(BindWebSite));
         }
@@ -311,9 +320,8 @@ namespace ZZBox
                 }
                 if (systemConfig.IsInterface)
                 {
-                    // The URL goes into the template without escaping; a URL that holds & or ?
-                    // changes the callback's query string.
-                    string interFace = systemConfig.Interface.Replace("{url}", url).Replace("{type}", "1");
+                    // The URL is escaped, so one that holds & or ? keeps the callback's query string.
+                    string interFace = systemConfig.Interface.Replace("{url}", Uri.EscapeDataString(url)).Replace("{type}", "1");
                     UseInterface(interFace);
                 }
                 if (systemConfig.IsMessageShow)
@@ -341,7 +349,7 @@ namespace ZZBox
 
                 if (systemConfig.IsInterface)
                 {
-                    string interFace = systemConfig.Interface.Replace("{url}", url).Replace("{type}", "0");
+                    string interFace = systemConfig.Interface.Replace("{url}", Uri.EscapeDataString(url)).Replace("{type}", "0");
                     UseInterface(interFace);
                 }
                 if (systemConfig.IsMessageShow)
@@ -389,9 +397,10 @@ namespace ZZBox
                     String line;
                     while ((line = sr.ReadLine()) != null)
                     {
-                        // Lines that already exist are skipped, so importing the same file again
-                        // adds nothing. New sites are added with Status 0, so they start paused.
-                        if (AccessManager.GetWebSiteInfo(line) == null)
+                        // Empty lines and lines that already exist are skipped, so importing the
+                        // same file again adds nothing. New sites are added with Status 0, so they
+                        // start paused.
+                        if (!string.IsNullOrWhiteSpace(line) && AccessManager.GetWebSiteInfo(line) == null)
                         {
                             MonitorWebSiteInfo siteinfo = new MonitorWebSiteInfo();
                             siteinfo.Url = line;

@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -66,6 +67,14 @@ namespace ZZBox.Tests
         {
             AddSite("www.site-a.example", "Web", 1, 0, 0);
             AddSite("www.down.example", "Web", 1, 0, 0);
+            // a site entered as a bare IP, answered on this machine's port 80
+            AddSite("127.0.0.1", "Web", 1, 0, 0);
+            HttpListener server = new HttpListener();
+            server.Prefixes.Add("http://127.0.0.1:80/");
+            server.Start();
+            AsyncCallback answer = null;
+            answer = r => { try { server.EndGetContext(r).Response.Close(); server.BeginGetContext(answer, null); } catch (Exception) { } };
+            server.BeginGetContext(answer, null);
             Alerts(true, "admin@site-a.example", true);
             int mails = Helpers.Mails().Length;
             Func<string[]> callbacks = () => Helpers.WebLog().Where(l => l.StartsWith("GET http://callback.example/")).ToArray();
@@ -110,6 +119,8 @@ namespace ZZBox.Tests
             Assert.Contains("恢复正常", Helpers.Mails().Skip(mails + 1).Single().Subject);
             Assert.Equal("GET http://callback.example/notify?url=www.down.example&type=0", callbacks().Last());
             Assert.Equal(Color.White, grid.Rows[1].DefaultCellStyle.BackColor);
+            Assert.Equal(new[] { "3", "3", "1" }, Counts("127.0.0.1"));
+            server.Close();
         }
 
         [Fact]
