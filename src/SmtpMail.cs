@@ -38,11 +38,8 @@ namespace ZZBox
             smtpClient.Host = smtphost;
             smtpClient.Port = port;
             smtpClient.Credentials = new NetworkCredential(username, password);
-            // Any port other than 25 turns SSL on.
-            if (smtpClient.Port != 25)
-            {
-                smtpClient.EnableSsl = true;
-            }
+            // SSL is on when the caller asks for it, whatever the port.
+            smtpClient.EnableSsl = ssl;
             // Only SmtpException is turned into false. Other exceptions, such as a malformed
             // address, reach the caller.
             try
@@ -53,6 +50,11 @@ namespace ZZBox
             {
                 string a = ex.Message;
                 return false;
+            }
+            finally
+            {
+                message.Dispose();
+                smtpClient.Dispose();
             }
             return true;
         }

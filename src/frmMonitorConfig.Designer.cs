@@ -32,6 +32,7 @@ namespace ZZBox
             this.numCheckTime = new System.Windows.Forms.NumericUpDown();
             this.label2 = new System.Windows.Forms.Label();
             this.chkSendEmail = new System.Windows.Forms.CheckBox();
+            this.chkSsl = new System.Windows.Forms.CheckBox();
             this.label3 = new System.Windows.Forms.Label();
             this.txtEmail = new System.Windows.Forms.TextBox();
             this.label4 = new System.Windows.Forms.Label();
@@ -101,6 +102,15 @@ namespace ZZBox
             this.chkSendEmail.TabIndex = 3;
             this.chkSendEmail.Text = "发送邮件提醒";
             this.chkSendEmail.UseVisualStyleBackColor = true;
+            // 
+            // chkSsl
+            // 
+            this.chkSsl.AutoSize = true;
+            this.chkSsl.Location = new System.Drawing.Point(251, 42);
+            this.chkSsl.Name = "chkSsl";
+            this.chkSsl.TabIndex = 23;
+            this.chkSsl.Text = "SSL加密";
+            this.chkSsl.UseVisualStyleBackColor = true;
             // 
             // label3
             // 
@@ -295,6 +305,7 @@ namespace ZZBox
             this.Controls.Add(this.label4);
             this.Controls.Add(this.txtEmail);
             this.Controls.Add(this.label3);
+            this.Controls.Add(this.chkSsl);
             this.Controls.Add(this.chkSendEmail);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.numCheckTime);
@@ -319,6 +330,7 @@ namespace ZZBox
         private System.Windows.Forms.NumericUpDown numCheckTime;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.CheckBox chkSendEmail;
+        private System.Windows.Forms.CheckBox chkSsl;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.TextBox txtEmail;
         private System.Windows.Forms.Label label4;

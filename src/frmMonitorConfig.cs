@@ -24,6 +24,7 @@ namespace ZZBox
             txtEmail.Text = info.Email;
             txtSmtp.Text = info.Smtp;
             numPort.Value = info.Port;
+            chkSsl.Checked = info.Ssl;
             txtUserName.Text = info.UserName;
             txtPassword.Text = info.Password;
             txtSmtpMail.Text = info.SmtpMail;
@@ -34,12 +35,13 @@ namespace ZZBox
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // 没有控件的值（Mobile、IsSendMobile、Ssl）按读出时写回
+            // 没有控件的值（Mobile、IsSendMobile）按读出时写回
             info.CheckTime = (int)numCheckTime.Value;
             info.IsSendEmail = chkSendEmail.Checked;
             info.Email = txtEmail.Text;
             info.Smtp = txtSmtp.Text;
             info.Port = (int)numPort.Value;
+            info.Ssl = chkSsl.Checked;
             info.UserName = txtUserName.Text;
             info.Password = txtPassword.Text;
             info.SmtpMail = txtSmtpMail.Text;

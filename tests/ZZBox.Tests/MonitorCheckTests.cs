@@ -151,6 +151,8 @@ namespace ZZBox.Tests
         {
             int mails = Helpers.Mails().Length;
             Assert.True(SmtpMail.Send("监控主题", "监控正文", "admin@site-a.example", "127.0.0.1", 25, "zzbox", "secret", "monitor@zzbox.example", false));
+            // SSL asked for: the stand-in offers none, so nothing is sent
+            Assert.False(SmtpMail.Send("监控主题", "监控正文", "admin@site-a.example", "127.0.0.1", 25, "zzbox", "secret", "monitor@zzbox.example", true));
             Helpers.Mail mail = Helpers.Mails().Skip(mails).Single();
             Assert.Equal(new[] { "\"站长宝盒网站监控提醒\" <monitor@zzbox.example>", "admin@site-a.example", "监控主题", "监控正文" },
                 new[] { mail.From, mail.To, mail.Subject, mail.Body });

@@ -196,21 +196,25 @@ namespace ZZBox.Tests
             Assert.True(AccessManager.UpdateSystem(before));
             Open();
             string smtpShown = null;
+            bool sslShown = false;
             Func<string> answered = Helpers.Answer("frmMonitorConfig", dialog =>
             {
                 smtpShown = Helpers.Field<TextBox>(dialog, "txtSmtp").Text;
+                sslShown = Helpers.Field<CheckBox>(dialog, "chkSsl").Checked;
                 Helpers.Field<NumericUpDown>(dialog, "numCheckTime").Value = 3;
                 Helpers.Field<CheckBox>(dialog, "chkSendEmail").Checked = true;
                 Helpers.Field<TextBox>(dialog, "txtEmail").Text = "admin@site-a.example";
                 Helpers.Field<TextBox>(dialog, "txtInterface").Text = "http://callback.example/?u={url}&t={type}";
+                Helpers.Field<CheckBox>(dialog, "chkSsl").Checked = false;
                 Helpers.Field<Button>(dialog, "btnSave").PerformClick();
             });
             ClickLink("linkConfig");
             Assert.NotNull(answered());
             Assert.Equal("127.0.0.1", smtpShown);
+            Assert.True(sslShown);
 
             MonitorSystemInfo saved = AccessManager.GetSystemInfo();
-            Assert.Equal(new object[] { 3, true, "admin@site-a.example", "http://callback.example/?u={url}&t={type}", "127.0.0.1", "13800000000", true },
+            Assert.Equal(new object[] { 3, true, "admin@site-a.example", "http://callback.example/?u={url}&t={type}", "127.0.0.1", "13800000000", false },
                 new object[] { saved.CheckTime, saved.IsSendEmail, saved.Email, saved.Interface, saved.Smtp, saved.Mobile, saved.Ssl });
             Assert.Equal(3 * 60 * 1000, Helpers.Field<Timer>(monitor, "timerCheck").Interval);
         }
