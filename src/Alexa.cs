@@ -17,11 +17,12 @@ namespace ZZBox
             // upper bound is exclusive.
             Random ran = new Random();
             string urlStr = "http://data.alexa.com/data/?cli=10&dat=snba&ver=7.0&cdt=alx_vw=20&wid=" + ran.Next(10000, 99999).ToString() + "&act=&ss=&bw=964&t=0&ttl=&vis=1&rq=4&url=" + domain;
+            HttpWebResponse response = null;
             try
             {
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(urlStr);
                 request.Timeout = 20000;
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                response = (HttpWebResponse)request.GetResponse();
                 Stream stream = response.GetResponseStream();
                 AlexaInfos info = new ZZBox.AlexaInfos();
                 XmlDocument xmlDoc = new XmlDocument();
@@ -126,14 +127,19 @@ namespace ZZBox
                     }
                 }
 
-                // Reached only on success; an exception after GetResponse skips this close and
-                // leaves the response to be collected.
-                response.Close();
                 return info;
             }
             catch (Exception)
             {
                 return null;
+            }
+            finally
+            {
+                // Closed on failure too, so the connection goes back to the pool.
+                if (response != null)
+                {
+                    response.Close();
+                }
             }
 
 

@@ -24,11 +24,13 @@ namespace ZZBox
                 req.AllowAutoRedirect = true;
                 req.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 6.0; SLCC1; .NET CLR 2.0.50727; .NET CLR 3.0.04506; .NET CLR 1.1.4322; InfoPath.2; MS-RTC LM 8)";
 
-                HttpWebResponse res = (HttpWebResponse)req.GetResponse();
-                Stream stream = res.GetResponseStream();
-                StreamReader sr = new StreamReader(stream, GetEncoding(search));
-                string html = sr.ReadToEnd();
-                res.Close();
+                string html;
+                using (HttpWebResponse res = (HttpWebResponse)req.GetResponse())
+                {
+                    Stream stream = res.GetResponseStream();
+                    StreamReader sr = new StreamReader(stream, GetEncoding(search));
+                    html = sr.ReadToEnd();
+                }
                 // Each engine needs its own pattern because result pages word the count
                 // differently.
                 Regex reg = new Regex(GetRegex(search), RegexOptions.IgnoreCase);
@@ -63,11 +65,13 @@ namespace ZZBox
                 req.AllowAutoRedirect = true;
                 req.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 6.0; SLCC1; .NET CLR 2.0.50727; .NET CLR 3.0.04506; .NET CLR 1.1.4322; InfoPath.2; MS-RTC LM 8)";
 
-                HttpWebResponse res = (HttpWebResponse)req.GetResponse();
-                Stream stream = res.GetResponseStream();
-                StreamReader sr = new StreamReader(stream, Encoding.GetEncoding("gb2312"));
-                string html = sr.ReadToEnd();
-                res.Close();
+                string html;
+                using (HttpWebResponse res = (HttpWebResponse)req.GetResponse())
+                {
+                    Stream stream = res.GetResponseStream();
+                    StreamReader sr = new StreamReader(stream, Encoding.GetEncoding("gb2312"));
+                    html = sr.ReadToEnd();
+                }
                 // This pattern has no 数, so that character may stay in the capture and is removed
                 // below.
                 Regex reg = new Regex("找到相关结果(?<indexed>.+)个", RegexOptions.IgnoreCase);
@@ -111,11 +115,13 @@ namespace ZZBox
                 req.AllowAutoRedirect = true;
                 req.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 6.0; SLCC1; .NET CLR 2.0.50727; .NET CLR 3.0.04506; .NET CLR 1.1.4322; InfoPath.2; MS-RTC LM 8)";
 
-                HttpWebResponse res = (HttpWebResponse)req.GetResponse();
-                Stream stream = res.GetResponseStream();
-                StreamReader sr = new StreamReader(stream, Encoding.GetEncoding("gb2312"));
-                string html = sr.ReadToEnd();
-                res.Close();
+                string html;
+                using (HttpWebResponse res = (HttpWebResponse)req.GetResponse())
+                {
+                    Stream stream = res.GetResponseStream();
+                    StreamReader sr = new StreamReader(stream, Encoding.GetEncoding("gb2312"));
+                    html = sr.ReadToEnd();
+                }
                 // This pattern requires 数 right after 找到相关结果, unlike the one used in
                 // GetBaiduAndKz.
                 Regex reg = new Regex("找到相关结果数(?<indexed>.+)个", RegexOptions.IgnoreCase);
@@ -239,11 +245,13 @@ namespace ZZBox
                 req.AllowAutoRedirect = true;
                 req.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 6.0; SLCC1; .NET CLR 2.0.50727; .NET CLR 3.0.04506; .NET CLR 1.1.4322; InfoPath.2; MS-RTC LM 8)";
 
-                HttpWebResponse res = (HttpWebResponse)req.GetResponse();
-                Stream stream = res.GetResponseStream();
-                StreamReader sr = new StreamReader(stream, Encoding.UTF8);
-                string html = sr.ReadToEnd();
-                res.Close();
+                string html;
+                using (HttpWebResponse res = (HttpWebResponse)req.GetResponse())
+                {
+                    Stream stream = res.GetResponseStream();
+                    StreamReader sr = new StreamReader(stream, Encoding.UTF8);
+                    html = sr.ReadToEnd();
+                }
                 Regex reg = new Regex("共 <strong>(?<indexed>.+)</strong> 条  当前显示", RegexOptions.IgnoreCase);
                 Match m = reg.Match(html);
                 if (m.Success && m.Groups.Count > 1)

@@ -102,18 +102,18 @@ namespace ZZBox
                 req.AllowAutoRedirect = true;
                 req.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 6.0; SLCC1; .NET CLR 2.0.50727; .NET CLR 3.0.04506; .NET CLR 1.1.4322; InfoPath.2; MS-RTC LM 8)";
 
-                HttpWebResponse res = (HttpWebResponse)req.GetResponse();
-                // 按响应声明的编码读取，未声明时用UTF-8
-                Encoding code = Encoding.UTF8;
-                Match m = Regex.Match(res.ContentType ?? string.Empty, @"charset=([\w\-]+)", RegexOptions.IgnoreCase);
-                if (m.Success)
+                using (HttpWebResponse res = (HttpWebResponse)req.GetResponse())
                 {
-                    code = Encoding.GetEncoding(m.Groups[1].Value);
+                    // 按响应声明的编码读取，未声明时用UTF-8
+                    Encoding code = Encoding.UTF8;
+                    Match m = Regex.Match(res.ContentType ?? string.Empty, @"charset=([\w\-]+)", RegexOptions.IgnoreCase);
+                    if (m.Success)
+                    {
+                        code = Encoding.GetEncoding(m.Groups[1].Value);
+                    }
+                    StreamReader sr = new StreamReader(res.GetResponseStream(), code);
+                    return sr.ReadToEnd();
                 }
-                StreamReader sr = new StreamReader(res.GetResponseStream(), code);
-                string html = sr.ReadToEnd();
-                res.Close();
-                return html;
             }
             catch
             {
