@@ -18,7 +18,6 @@ namespace ZZBox
         private MonitorSystemInfo systemConfig;
         private System.Windows.Forms.Timer timerCheck = new System.Windows.Forms.Timer();
         private int urlid;
-        private bool isChecking;
         private Image IconStart;
         private Image IconStop;
 
@@ -135,16 +134,11 @@ namespace ZZBox
 
         #region 定时器
         /// <summary>
-        /// A tick that comes while the last pass still runs is skipped, so a slow pass of several
-        /// 20-second timeouts never overlaps the next one and counts no site twice.
+        /// Each tick starts a new thread and never waits for the last one, so a slow pass of
+        /// several 20-second timeouts can overlap the next pass and count the same site twice.
         /// </summary>
         private void timerCheck_Tick(object sender, EventArgs e)
         {
-            if (isChecking)
-            {
-                return;
-            }
-            isChecking = true;
             Thread threadMonitor = new Thread(new ThreadStart(MonitorWebsite));
             threadMonitor.Start();
         }
@@ -239,17 +233,16 @@ namespace ZZBox
                     }
                 }
             }
-            // From here the next tick may start a new pass.
-            isChecking = false;
             // Runs even when dt is null, so the grid is rebuilt after every tick, on the UI thread.
             this.Invoke(new MethodInvoker(BindWebSite));
         }
 
         private void SendMail(string email, string subject, string body)
         {
-            // Mail is sent only when the address is valid and SMTP host, user name and password
-            // are all non-empty. Without one of them, nothing is sent and no error is shown.
-            if (Utils.IsValidEmail(email) && systemConfig.Smtp.Length > 0 && systemConfig.UserName.Length > 0 && systemConfig.Password.Length > 0)
+            // Mail is sent only when the address and the sender are valid and SMTP host, user name
+            // and password are all non-empty. Without one of them, nothing is sent and no error is
+            // shown.
+            if (Utils.IsValidEmail(email) && Utils.IsValidEmail(systemConfig.SmtpMail) && systemConfig.Smtp.Length > 0 && systemConfig.UserName.Length > 0 && systemConfig.Password.Length > 0)
             {
                 SmtpMail.Send(subject, body, email, systemConfig.Smtp, systemConfig.Port, systemConfig.UserName, systemConfig.Password, systemConfig.SmtpMail, systemConfig.Ssl);
             }

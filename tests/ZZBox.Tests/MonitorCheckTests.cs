@@ -163,7 +163,15 @@ namespace ZZBox.Tests
             Alerts(true, "not-an-address", false);
             AccessManager.UpdateWebSiteVisit(id, 1);
             Check(2);
-            Assert.Equal(2, AccessManager.GetLog("www.down.example").Rows.Count);
+            // nor without a valid sender, and the check goes on
+            MonitorSystemInfo info = AccessManager.GetSystemInfo();
+            info.Email = "admin@site-a.example";
+            info.SmtpMail = "";
+            Assert.True(AccessManager.UpdateSystem(info));
+            Open();
+            AccessManager.UpdateWebSiteVisit(id, 1);
+            Check(3);
+            Assert.Equal(3, AccessManager.GetLog("www.down.example").Rows.Count);
             Assert.Equal(mails + 1, Helpers.Mails().Length);
         }
 
