@@ -25,6 +25,10 @@ namespace ZZBox
             {
                 RunningThread.Abort();  //调用线程的结束方法
             }
+            public bool IsAlive //线程是否还在运行
+            {
+                get { return RunningThread.IsAlive; }
+            }
         }
         /// <summary>
         /// Each started thread's Abort is added here, so one call reaches every thread started
@@ -43,9 +47,15 @@ namespace ZZBox
         ///<param name="func">要跑的方法</param>
         public void NewThread(Exec func)
         {
+            // Threads that have ended are dropped first, so the list and the event hold only the
+            // threads that still run.
+            foreach (_myThread _old in RunningThread.FindAll(delegate(_myThread t) { return !t.IsAlive; }))
+            {
+                Terminating -= new Exec(_old.Abort);
+                RunningThread.Remove(_old);
+            }
             _myThread _new = new _myThread(func);   //定义线程对象并把要开启的方法付给它
             Terminating += new Exec(_new.Abort);    //把对Terminating事件的触发付给线程对象的Abort方法
-            // The list keeps every thread ever started. Nothing here removes them.
             RunningThread.Add(_new);    //将新生成的线程对象储存到队列
             _new.Start();   //调用线程对象的启动方法来真正开启线程
         }

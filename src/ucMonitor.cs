@@ -18,6 +18,7 @@ namespace ZZBox
         private MonitorSystemInfo systemConfig;
         private System.Windows.Forms.Timer timerCheck = new System.Windows.Forms.Timer();
         private int urlid;
+        private volatile bool isChecking;
         private Image IconStart;
         private Image IconStop;
 
@@ -134,11 +135,16 @@ namespace ZZBox
 
         #region 定时器
         /// <summary>
-        /// Each tick starts a new thread and never waits for the last one, so a slow pass of
-        /// several 20-second timeouts can overlap the next pass and count the same site twice.
+        /// A tick that comes while the last pass still runs is skipped, so a slow pass of several
+        /// 20-second timeouts never overlaps the next one and counts no site twice.
         /// </summary>
         private void timerCheck_Tick(object sender, EventArgs e)
         {
+            if (isChecking)
+            {
+                return;
+            }
+            isChecking = true;
             Thread threadMonitor = new Thread(new ThreadStart(MonitorWebsite));
             threadMonitor.Start();
         }
@@ -233,6 +239,8 @@ namespace ZZBox
                     }
                 }
             }
+            // From here the next tick may start a new pass.
+            isChecking = false;
             // Runs even when dt is null, so the grid is rebuilt after every tick, on the UI thread.
             this.Invoke(new MethodInvoker(BindWebSite));
         }
@@ -262,9 +270,13 @@ namespace ZZBox
             }
             catch { }
         }
+        /// <summary>
+        /// The box waits on a thread of its own, so the pass goes on and the next tick is not
+        /// skipped while it is open.
+        /// </summary>
         private void MessageShow(string message)
         {
-            MessageBox.Show(message);
+            new Thread(delegate() { MessageBox.Show(message); }).Start();
         }
 
         /// <summary>

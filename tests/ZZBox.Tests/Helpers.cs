@@ -110,7 +110,8 @@ namespace ZZBox.Tests
 
         /// <summary>
         /// Waits on this thread's message loop for a new modal form whose type name holds typeName,
-        /// hands it to answer, and returns what it was titled.
+        /// hands it to answer, and returns what it was titled. A box that a thread of its own opens
+        /// may come late, so the return waits two seconds for one before it gives null.
         /// </summary>
         public static Func<string> Answer(string typeName, Action<Form> answer)
         {
@@ -130,7 +131,15 @@ namespace ZZBox.Tests
                 }
             };
             timer.Start();
-            return () => { timer.Stop(); return title; };
+            return () =>
+            {
+                for (DateTime end = DateTime.Now.AddSeconds(2); title == null && DateTime.Now < end; Thread.Sleep(50))
+                {
+                    Application.DoEvents();
+                }
+                timer.Stop();
+                return title;
+            };
         }
 
         /// <summary>Answers the next message box with result and returns its texts.</summary>
