@@ -32,7 +32,7 @@ namespace ZZBox
         }
         /// <summary>
         /// Each started thread's Abort is added here, so one call reaches every thread started
-        /// through this instance.
+        /// through this instance that still runs.
         /// </summary>
         private event Exec Terminating; //声明一个Terminating事件来触发当前所有运行对象的Abort方法
         protected List<_myThread> RunningThread { get; private set; }   //定义了一个线程队列用来存储所有线程对象
