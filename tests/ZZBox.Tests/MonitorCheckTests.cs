@@ -77,7 +77,8 @@ namespace ZZBox.Tests
             server.BeginGetContext(answer, null);
             Alerts(true, "admin@site-a.example", true);
             int mails = Helpers.Mails().Length;
-            Func<string[]> callbacks = () => Helpers.WebLog().Where(l => l.StartsWith("GET http://callback.example/")).ToArray();
+            int calls = Helpers.WebLog().Length;
+            Func<string[]> callbacks = () => Helpers.WebLog().Skip(calls).Where(l => l.StartsWith("GET http://callback.example/")).ToArray();
 
             Func<string> shown = Helpers.AnswerMessage(DialogResult.OK);
             Check(1);
