@@ -24,106 +24,106 @@ namespace ZZBox
                 request.Timeout = 20000;
                 response = (HttpWebResponse)request.GetResponse();
                 Stream stream = response.GetResponseStream();
-                AlexaInfos info = new ZZBox.AlexaInfos();
+                AlexaInfos info = new AlexaInfos();
                 XmlDocument xmlDoc = new XmlDocument();
                 // A null resolver keeps the parser from fetching external entities or DTDs named
                 // in the response.
                 xmlDoc.XmlResolver = null;
                 xmlDoc.Load(stream);
 
-                XmlNodeList xnl0 = xmlDoc.GetElementsByTagName("SITE");
+                XmlNodeList xnlSite = xmlDoc.GetElementsByTagName("SITE");
                 // When several matching elements carry the attribute, the last one wins for each
                 // field.
-                for (int i = 0; i < xnl0.Count; i++)
+                for (int i = 0; i < xnlSite.Count; i++)
                 {
-                    if (xnl0[i].Attributes["TITLE"] != null)
+                    if (xnlSite[i].Attributes["TITLE"] != null)
                     {
-                        info.Title = xnl0[i].Attributes["TITLE"].Value;
+                        info.Title = xnlSite[i].Attributes["TITLE"].Value;
                     }
-                    if (xnl0[i].Attributes["DESC"] != null)
+                    if (xnlSite[i].Attributes["DESC"] != null)
                     {
-                        info.Desc = xnl0[i].Attributes["DESC"].Value;
+                        info.Desc = xnlSite[i].Attributes["DESC"].Value;
                     }
 
                 }
 
-                XmlNodeList xnl1 = xmlDoc.GetElementsByTagName("CREATED");
-                for (int i = 0; i < xnl1.Count; i++)
+                XmlNodeList xnlCreated = xmlDoc.GetElementsByTagName("CREATED");
+                for (int i = 0; i < xnlCreated.Count; i++)
                 {
-                    if (xnl1[i].Attributes["DATE"] != null)
+                    if (xnlCreated[i].Attributes["DATE"] != null)
                     {
-                        info.Created = xnl1[i].Attributes["DATE"].Value;
+                        info.Created = xnlCreated[i].Attributes["DATE"].Value;
                     }
                 }
 
-                XmlNodeList xnl2 = xmlDoc.GetElementsByTagName("LANG");
-                for (int i = 0; i < xnl2.Count; i++)
+                XmlNodeList xnlLang = xmlDoc.GetElementsByTagName("LANG");
+                for (int i = 0; i < xnlLang.Count; i++)
                 {
-                    if (xnl2[i].Attributes["LEX"] != null)
+                    if (xnlLang[i].Attributes["LEX"] != null)
                     {
-                        info.Language = xnl2[i].Attributes["LEX"].Value;
+                        info.Language = xnlLang[i].Attributes["LEX"].Value;
                     }
                 }
 
-                XmlNodeList xnl3 = xmlDoc.GetElementsByTagName("OWNER");
-                for (int i = 0; i < xnl3.Count; i++)
+                XmlNodeList xnlOwner = xmlDoc.GetElementsByTagName("OWNER");
+                for (int i = 0; i < xnlOwner.Count; i++)
                 {
-                    if (xnl3[i].Attributes["NAME"] != null)
+                    if (xnlOwner[i].Attributes["NAME"] != null)
                     {
-                        info.OwnerName = xnl3[i].Attributes["NAME"].Value;
+                        info.OwnerName = xnlOwner[i].Attributes["NAME"].Value;
                     }
                 }
 
-                XmlNodeList xnl4 = xmlDoc.GetElementsByTagName("PHONE");
-                for (int i = 0; i < xnl4.Count; i++)
+                XmlNodeList xnlPhone = xmlDoc.GetElementsByTagName("PHONE");
+                for (int i = 0; i < xnlPhone.Count; i++)
                 {
-                    if (xnl4[i].Attributes["NUMBER"] != null)
+                    if (xnlPhone[i].Attributes["NUMBER"] != null)
                     {
-                        info.Phone = xnl4[i].Attributes["NUMBER"].Value;
+                        info.Phone = xnlPhone[i].Attributes["NUMBER"].Value;
                     }
                 }
 
-                XmlNodeList xnl5 = xmlDoc.GetElementsByTagName("ADDR");
-                for (int i = 0; i < xnl5.Count; i++)
+                XmlNodeList xnlAddr = xmlDoc.GetElementsByTagName("ADDR");
+                for (int i = 0; i < xnlAddr.Count; i++)
                 {
-                    if (xnl5[i].Attributes["STREET"] != null)
+                    if (xnlAddr[i].Attributes["STREET"] != null)
                     {
-                        info.Address = xnl5[i].Attributes["STREET"].Value;
+                        info.Address = xnlAddr[i].Attributes["STREET"].Value;
                     }
                 }
 
                 // Only the last CAT title is kept even if the site is listed in several
                 // categories.
-                XmlNodeList xnl6 = xmlDoc.GetElementsByTagName("CAT");
-                for (int i = 0; i < xnl6.Count; i++)
+                XmlNodeList xnlCat = xmlDoc.GetElementsByTagName("CAT");
+                for (int i = 0; i < xnlCat.Count; i++)
                 {
-                    if (xnl6[i].Attributes["TITLE"] != null)
+                    if (xnlCat[i].Attributes["TITLE"] != null)
                     {
-                        info.Category = xnl6[i].Attributes["TITLE"].Value;
+                        info.Category = xnlCat[i].Attributes["TITLE"].Value;
                     }
                 }
 
-                XmlNodeList xnl7 = xmlDoc.GetElementsByTagName("POPULARITY");
-                for (int i = 0; i < xnl7.Count; i++)
+                XmlNodeList xnlPopularity = xmlDoc.GetElementsByTagName("POPULARITY");
+                for (int i = 0; i < xnlPopularity.Count; i++)
                 {
-                    if (xnl7[i].Attributes["TEXT"] != null)
+                    if (xnlPopularity[i].Attributes["TEXT"] != null)
                     {
-                        info.Rank = xnl7[i].Attributes["TEXT"].Value;
+                        info.Rank = xnlPopularity[i].Attributes["TEXT"].Value;
                     }
                 }
 
                 // TEXT and PCT are read independently, so Speed and SpeedNum can come from
                 // different SPEED elements or be set alone.
-                XmlNodeList xnl8 = xmlDoc.GetElementsByTagName("SPEED");
-                for (int i = 0; i < xnl8.Count; i++)
+                XmlNodeList xnlSpeed = xmlDoc.GetElementsByTagName("SPEED");
+                for (int i = 0; i < xnlSpeed.Count; i++)
                 {
-                    if (xnl8[i].Attributes["TEXT"] != null)
+                    if (xnlSpeed[i].Attributes["TEXT"] != null)
                     {
-                        info.Speed = xnl8[i].Attributes["TEXT"].Value;
+                        info.Speed = xnlSpeed[i].Attributes["TEXT"].Value;
                     }
-                    if (xnl8[i].Attributes["PCT"] != null)
+                    if (xnlSpeed[i].Attributes["PCT"] != null)
                     {
-                        info.SpeedNum = xnl8[i].Attributes["PCT"].Value;
+                        info.SpeedNum = xnlSpeed[i].Attributes["PCT"].Value;
                     }
                 }
 
