@@ -46,9 +46,8 @@ namespace ZZBox
             {
                 smtpClient.Send(message);
             }
-            catch (SmtpException ex)
+            catch (SmtpException)
             {
-                string a = ex.Message;
                 return false;
             }
             finally

@@ -99,7 +99,7 @@ namespace ZZBox
                 // Runs on the UI thread through Invoke; the grid rows must exist before any
                 // GetInfo thread reads them by index. Each site later adds 5 to the bar, so 3
                 // sites give a maximum of 15.
-                InvokeHandler invokedelagate = new InvokeHandler(delegate
+                InvokeHandler invokeDelegate = new InvokeHandler(delegate
                     {
                         // Rows.Add refuses a count of 0: a page without outside links adds no rows.
                         if (this.urls.Count > 0)
@@ -114,16 +114,14 @@ namespace ZZBox
                         this.progressBar1.Maximum = this.urls.Count * 5;
                     }
                 );
-                this.Invoke(invokedelagate);
+                this.Invoke(invokeDelegate);
 
                 // Starts one worker per collected site, one second apart. The index passed to each
                 // thread is its row in gvLink.
                 for (int i = 0; i < this.urls.Count; i++)
                 {
-                    ParameterizedThreadStart start = new ParameterizedThreadStart(this.GetInfo);
-                    Thread thread = new Thread(start);
-                    object oid = i;
-                    thread.Start(oid);
+                    Thread thread = new Thread(new ParameterizedThreadStart(this.GetInfo));
+                    thread.Start(i);
                     Thread.Sleep(1000);
                 }
             }
