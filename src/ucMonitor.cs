@@ -235,7 +235,7 @@ namespace ZZBox
                             // log entry.
                             Log(websiteid, dt.Rows[j]["Url"].ToString(), 0, Utils.ChkSQL(ex.Message));
                         }
-                        AccessManager.UpdateWebsiteCount(Utils.StrToInt(dt.Rows[j]["WebSiteID"], -1), 1, 0);
+                        AccessManager.UpdateWebsiteCount(websiteid, 1, 0);
                     }
                 }
             }
