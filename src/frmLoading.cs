@@ -29,7 +29,7 @@ namespace ZZBox {
         private void InitializeComponent() {
             this.label1 = new Label();
             this.btnOK = new Button();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.label1.AutoSize = true;
             this.label1.Location = new Point(140, 9);
             this.label1.Name = "label1";
@@ -37,27 +37,27 @@ namespace ZZBox {
             this.label1.TabIndex = 0;
             this.label1.Text = "是否下载最新外链接数据包...";
             this.btnOK.DialogResult = DialogResult.OK;
-            this.btnOK.Location = new Point(190, 0x18);
+            this.btnOK.Location = new Point(190, 24);
             this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new Size(0x4b, 0x17);
+            this.btnOK.Size = new Size(75, 23);
             this.btnOK.TabIndex = 1;
             this.btnOK.Text = "点击获取";
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new EventHandler(this.btnOK_Click);
-            base.AutoScaleDimensions = new SizeF(6f, 12f);
-            base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x1bd, 0x36);
-            base.Controls.Add(this.btnOK);
-            base.Controls.Add(this.label1);
-            base.FormBorderStyle = FormBorderStyle.None;
-            base.MaximizeBox = false;
-            base.MinimizeBox = false;
-            base.Name = "frmLoading";
-            base.ShowIcon = false;
-            base.StartPosition = FormStartPosition.CenterParent;
+            this.AutoScaleDimensions = new SizeF(6f, 12f);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(445, 54);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.label1);
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "frmLoading";
+            this.ShowIcon = false;
+            this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "数据加载中";
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         public frmLoading() {
@@ -76,7 +76,7 @@ namespace ZZBox {
                 html = Utils.GetHtml("http://s2.linkdata.example/seo.txt");
                 this.Urls = html.Split(new char[] { '\n' });
             }
-            base.Close();
+            this.Close();
         }
 
     }
